@@ -372,7 +372,7 @@ namespace KGBArchiver2net
 
 		private void bCheckNow_Click(object sender, System.EventArgs e)
 		{
-			Module1.km(false);
+			Program.CheckForUpdates(false);
 		}
 
 		private void Options_Load(object sender, System.EventArgs e)

@@ -250,7 +250,7 @@ namespace KGBArchiver2net
 
 			// Uses the executable's folder, not the working directory, so launching from elsewhere
 			// finds the same folders.
-			string appDirectory = Path.GetDirectoryName(Process.GetCurrentProcess().MainModule.FileName);
+			string appDirectory = Path.GetDirectoryName(Application.ExecutablePath);
 			foreach (DirectoryInfo directory in new DirectoryInfo(appDirectory).GetDirectories())
 			{
 				try

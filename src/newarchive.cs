@@ -1003,5 +1003,43 @@ namespace KGBArchiver2net
 	  private void mRecent_ItemClicked(object sender, ToolStripItemClickedEventArgs e) {
 	    tDestination.Text = (String)e.ClickedItem.Text;
 	  }
+
+	  private void rFormatKGB_CheckedChanged(object sender, EventArgs e) {
+	    // The format decides the level rule and the memory estimate.
+	    cAlgorithm_SelectedIndexChanged(sender, e);
+	  }
+
+	  private void tDestination_TextChanged(object sender, EventArgs e) {
+	    if (tDestination.Text.EndsWith(".kgb", StringComparison.OrdinalIgnoreCase)) {
+	      rFormatKGB.Checked = true;
+	    } else if (tDestination.Text.EndsWith(".zip", StringComparison.OrdinalIgnoreCase)) {
+	      rFormatZIP.Checked = true;
+	    }
+	  }
+
+	  private void newArchive_FormClosing(object sender, FormClosingEventArgs e) {
+	    if (DialogResult != System.Windows.Forms.DialogResult.OK) {
+	      return;
+	    }
+	    // Stored where newArchive_Load and bRecent_Click read them back.
+	    string key = "HKEY_CURRENT_USER\\Software\\KGB Archiver 2\\NewArchive";
+	    Microsoft.Win32.Registry.SetValue(key, "algorithm", cAlgorithm.SelectedIndex, Microsoft.Win32.RegistryValueKind.DWord);
+	    Microsoft.Win32.Registry.SetValue(key, "level", cLevel.SelectedIndex, Microsoft.Win32.RegistryValueKind.DWord);
+
+	    // The destination goes to the top; an entry already listed moves there instead of
+	    // standing twice.
+	    key = "HKEY_CURRENT_USER\\Software\\KGB Archiver 2\\recentArchives";
+	    List<String> recent = new List<String>();
+	    recent.Add(tDestination.Text);
+	    for (int i = 0; i < settings.general.recentItemsCount; i++) {
+	      String value = Microsoft.Win32.Registry.GetValue(key, i.ToString(), "") as String;
+	      if (!String.IsNullOrEmpty(value) && value != tDestination.Text) {
+	        recent.Add(value);
+	      }
+	    }
+	    for (int i = 0; i < recent.Count && i < settings.general.recentItemsCount; i++) {
+	      Microsoft.Win32.Registry.SetValue(key, i.ToString(), recent[i]);
+	    }
+	  }
   }
 }
