@@ -21,13 +21,13 @@ namespace KGBArchiver2net.Tests
 			Registry.SetValue(Ui.Root + "\\windowState", "height", 420, RegistryValueKind.DWord);
 			Form1 window = null;
 			Rectangle bounds = Rectangle.Empty;
-			using (new Answers(form =>
+			using (new Answers { Window = form =>
 			{
-				window = (Form1)form;
+				window = form;
 				bounds = form.Bounds;
 				settings.general.recentItemsCount = 7;
 				form.Close();
-			}))
+			} })
 			{
 				Program.Main(new[] { folder });
 			}
@@ -48,14 +48,14 @@ namespace KGBArchiver2net.Tests
 			Registry.SetValue(Ui.Root + "\\general", "checkUpdates", 0, RegistryValueKind.DWord);
 			Registry.SetValue(Ui.Root + "\\general", "language", "nine");
 			Form1 window = null;
-			using (Answers answers = new Answers(form => window = (Form1)form, form =>
+			using (Answers answers = new Answers(dialog => dialog.Close()) { Window = form =>
 			{
+				window = form;
 				form.Close();
-				window.BeginInvoke(new System.Windows.Forms.MethodInvoker(window.Close));
-			}))
+			} })
 			{
 				Program.Main(new[] { Ui.Folder() });
-				Assert.Equal(new[] { "Form1", "Options" }, answers.Seen);
+				Assert.Equal(new[] { "Options" }, answers.Seen);
 			}
 			Assert.True(window.firstrun);
 		}

@@ -13,13 +13,15 @@ using Xunit;
 namespace KGBArchiver2net.Tests
 {
 	/// <summary>
-	/// Answers the windows that the program opens while a test runs, as a user would: each new
-	/// window goes to the next answer in turn; one that no answer expects is closed, so that no
-	/// test hangs. Seen holds each window's message text, or its type name.
+	/// Answers the dialogs and messages that the program opens while a test runs, as a user
+	/// would: each goes to the next answer in turn; one that no answer expects is closed, so that
+	/// no test hangs. Seen holds each one's message text, or its type name. A main window that
+	/// Main shows goes to Window instead.
 	/// </summary>
 	internal sealed class Answers : IDisposable
 	{
 		public readonly List<string> Seen = new List<string>();
+		public Action<Form1> Window = form => { };
 		private readonly Queue<Action<Form>> answers;
 		private readonly List<Form> known = new List<Form>();
 		private readonly System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
@@ -42,6 +44,16 @@ namespace KGBArchiver2net.Tests
 			{
 				if (known.Contains(form) || !form.Visible)
 				{
+					continue;
+				}
+				if (form is Form1)
+				{
+					// A main window is handed on once no dialog of its is open.
+					if (Application.OpenForms.Count == 1)
+					{
+						known.Add(form);
+						Window((Form1)form);
+					}
 					continue;
 				}
 				known.Add(form);
