@@ -29,10 +29,7 @@ namespace KGBArchiver2net.Tests
 		public Answers(params Action<Form>[] answers)
 		{
 			this.answers = new Queue<Action<Form>>(answers);
-			foreach (Form form in Application.OpenForms)
-			{
-				known.Add(form);
-			}
+			known.AddRange(Forms());
 			timer.Interval = 50;
 			timer.Tick += Tick;
 			timer.Start();
@@ -42,7 +39,7 @@ namespace KGBArchiver2net.Tests
 		{
 			foreach (Form form in new List<Form>(Forms()))
 			{
-				if (known.Contains(form) || !form.Visible)
+				if (known.Contains(form))
 				{
 					continue;
 				}
@@ -57,6 +54,8 @@ namespace KGBArchiver2net.Tests
 					continue;
 				}
 				known.Add(form);
+				// A dialog's window that is shown again, as a file dialog's is, counts as new.
+				form.VisibleChanged += (window, args) => known.Remove((Form)window);
 				FieldInfo message = form.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
 				Seen.Add(message != null ? (string)message.GetValue(form) : form.GetType().Name);
 				if (answers.Count > 0)
@@ -74,7 +73,10 @@ namespace KGBArchiver2net.Tests
 		{
 			foreach (Form form in Application.OpenForms)
 			{
-				yield return form;
+				if (form.Visible)
+				{
+					yield return form;
+				}
 			}
 		}
 
