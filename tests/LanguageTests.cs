@@ -12,7 +12,7 @@ namespace KGBArchiver2net.Tests
 		/// The languages test runs this assembly as a program of its own, so that the executable's
 		/// folder is one the program's build is copied to, translations and all.
 		/// </summary>
-		public static void Main()
+		internal static void Main()
 		{
 			foreach (CultureInfo culture in Program.GetAvailableLanguages())
 			{
