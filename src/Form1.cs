@@ -283,10 +283,11 @@ namespace KGBArchiver2net
 				{
 					Associate(AssocExtension(dialog, i), dialog.clAssoc.GetItemChecked(i));
 				}
-				if (dialog.cLang.SelectedIndex >= 0 && ((CultureInfo)languages[dialog.cLang.SelectedIndex]).LCID != settings.general.language)
+				int language = dialog.cLang.SelectedIndex < 0 ? settings.general.language : ((CultureInfo)languages[dialog.cLang.SelectedIndex]).LCID;
+				if (language != settings.general.language)
 				{
 					// Main saves the settings and restarts the program once the window has closed.
-					settings.general.language = ((CultureInfo)languages[dialog.cLang.SelectedIndex]).LCID;
+					settings.general.language = language;
 					restartRequied = true;
 					Close();
 					return;
