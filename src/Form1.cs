@@ -58,6 +58,10 @@ namespace KGBArchiver2net
 				start = File.Exists(args[0]) ? Path.GetDirectoryName(Path.GetFullPath(args[0])) : args[0];
 			}
 			ListFolder(start);
+			if (folder == null)
+			{
+				ListFolder(Environment.CurrentDirectory);
+			}
 		}
 
 		private void Form1_Shown(object sender, EventArgs e)

@@ -65,6 +65,23 @@ namespace KGBArchiver2net.Tests
 				form.lvFiles.FindItemWithText("sub").Selected = true;
 				Ui.Handle(form, "lvFiles_DoubleClick", System.EventArgs.Empty);
 				Assert.Equal(Path.Combine(folder, "sub"), form.folder);
+
+				// A start folder that does not exist gives the message, then the working directory is listed.
+				string current = System.Environment.CurrentDirectory;
+				System.Environment.CurrentDirectory = folder;
+				try
+				{
+					using (Form1 started = Ui.Window(Path.Combine(folder, "missing")))
+					{
+						Assert.Equal(new[] { Program.GetString("FolderNotFound"), Program.GetString("FolderNotFound") }, answers.Seen);
+						Assert.Equal(folder, started.folder);
+						Assert.Equal(new[] { ".hidden", "a.txt", "b.txt", "sub" }, Ui.Names(started));
+					}
+				}
+				finally
+				{
+					System.Environment.CurrentDirectory = current;
+				}
 			}
 		}
 	}
