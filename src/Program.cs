@@ -211,7 +211,8 @@ namespace KGBArchiver2net
 			using (StreamReader reader = new StreamReader(stream, Encoding.UTF8))
 			{
 				string content = reader.ReadToEnd();
-				if (!content.StartsWith("KGB", StringComparison.Ordinal))
+				Version latest;
+				if (!content.StartsWith("KGB", StringComparison.Ordinal) || !Version.TryParse(content.Substring(3), out latest))
 				{
 					if (!silent)
 					{
@@ -220,7 +221,7 @@ namespace KGBArchiver2net
 					return false;
 				}
 
-				if (new Version(content.Substring(3)) > new Version(Application.ProductVersion))
+				if (latest > new Version(Application.ProductVersion))
 				{
 					if (MessageBox.Show(GetString("UpdateFound"), Caption, MessageBoxButtons.YesNo) == DialogResult.Yes)
 					{

@@ -893,22 +893,23 @@ namespace KGBArchiver2net
 	    if (dAddDir.ShowDialog() == System.Windows.Forms.DialogResult.OK) {
 	      string dir;
 	      // The trailing "/" makes the prefix tests below match whole directories. The curDir
-	      // comparison ignores its last character, so its separator need not match. With curDir
-	      // "C:\data\" and "C:\data\sub" picked, the entry becomes "sub/". curDir must be non-null
-	      // and at least one character long.
+	      // comparison takes either separator as its last character, so its separator need not
+	      // match. With curDir "C:\data\" and "C:\data\sub" picked, the entry becomes "sub/", and
+	      // "C:\database" stays whole. curDir must be non-null and at least one character long.
 	      dir = dAddDir.SelectedPath + "/";
 	      if (dir.Length > curDir.Length) {
-	        if (dir.Substring(0, curDir.Length - 1) == curDir.Substring(0, curDir.Length - 1)) {
+	        if (dir.Substring(0, curDir.Length - 1) == curDir.Substring(0, curDir.Length - 1)
+	          && (dir[curDir.Length - 1] == '/' || dir[curDir.Length - 1] == '\\')) {
 	          dir = dir.Substring(curDir.Length);
 	        }
 	      }
 	      bool listed = false;
-	      // A directory is skipped when an existing entry is a prefix of it (a parent is already
-	      // listed). It is also skipped when it is a prefix of an existing entry, meaning
+	      // A directory is skipped when an existing folder entry is a prefix of it (a parent is
+	      // already listed). It is also skipped when it is a prefix of an existing entry, meaning
 	      // something inside it is already listed.
 	      for (int i = 0; i < lFiles.Items.Count && !listed; i++) {
 	        if (lFiles.Items[i].Text.Length <= dir.Length) {
-	          if (lFiles.Items[i].Text == dir.Substring(0, lFiles.Items[i].Text.Length)) {
+	          if (lFiles.Items[i].Text.EndsWith("/") && lFiles.Items[i].Text == dir.Substring(0, lFiles.Items[i].Text.Length)) {
 	            listed = true;
 	          }
 	        } else {

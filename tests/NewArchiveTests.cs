@@ -149,13 +149,14 @@ namespace KGBArchiver2net.Tests
 			Ui.Fresh();
 			string folder = Ui.Folder();
 			Directory.CreateDirectory(Path.Combine(folder, "sub", "deeper"));
+			Directory.CreateDirectory(folder + "x");
 			using (newArchive dialog = new newArchive())
 			{
 				dialog.curDir = folder + "/";
 				dialog.Show();
 				using (new Answers(Click("OK"), Click("OK"), Click("OK"), Click("OK"), Click("Open"), Click("Open")))
 				{
-					foreach (string picked in new[] { Path.Combine(folder, "sub", "deeper"), Path.Combine(folder, "sub"), Path.Combine(folder, "sub", "deeper"), "/tmp" })
+					foreach (string picked in new[] { Path.Combine(folder, "sub", "deeper"), Path.Combine(folder, "sub"), Path.Combine(folder, "sub", "deeper"), folder + "x" })
 					{
 						dialog.dAddDir.SelectedPath = picked;
 						Ui.Handle(dialog, "bAddDir_Click", EventArgs.Empty);
@@ -167,7 +168,7 @@ namespace KGBArchiver2net.Tests
 						files.FileName = picked;
 						Ui.Handle(dialog, "bAddFile_Click", EventArgs.Empty);
 					}
-					string[] listed = { "sub/deeper/", "/tmp/", "a.txt", "b.txt" };
+					string[] listed = { "sub/deeper/", folder + "x/", "a.txt", "b.txt" };
 					Assert.Equal(listed, Items(dialog));
 
 					((TabControl)dialog.Controls.Find("tabs", false)[0]).SelectedIndex = 1;
