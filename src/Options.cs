@@ -380,10 +380,10 @@ namespace KGBArchiver2net
 			// The low byte of the returned value is read as the major version and the byte above
 			// it as the minor.
 			int major = (byte)Module1.GetVersion();
-			int minor = (byte)((ushort)Module1.GetVersion() >> 8);
+			int minor = (byte)(Module1.GetVersion() >> 8);
 			// Major and minor are merged as major*10+minor, so 5.1 gives 51 and enables the
 			// option, 5.0 gives 50 and leaves it disabled, and 6.0 gives 60.
-			cFileGroups.Enabled = major * 10 + minor >= 51 ? true : false; // Windows 5.1 or higher
+			cFileGroups.Enabled = major * 10 + minor >= 51; // Windows 5.1 or higher
 		}
 	}
 }

@@ -975,7 +975,6 @@ namespace KGBArchiver2net
 
 	  private void bRecent_Click(object sender, EventArgs e) {
       Int32 i;
-      String name = "";
       String value = "";
 
 	    // Vyèištìní menu
@@ -988,8 +987,7 @@ namespace KGBArchiver2net
         // empty and are skipped. A missing key returns null, and a non-string value fails the
         // cast. Either one ends the loop early, and only the items gathered so far are shown.
         for (i = 0; i < settings.general.recentItemsCount; i++) {
-          name = string.Format("{0}", i);
-          value = (String)Microsoft.Win32.Registry.GetValue(key, name, "");
+          value = (String)Microsoft.Win32.Registry.GetValue(key, i.ToString(), "");
 
           if (value.Length > 0) {
             mRecent.Items.Add(value);
@@ -1002,7 +1000,7 @@ namespace KGBArchiver2net
 	  }
 
 	  private void mRecent_ItemClicked(object sender, ToolStripItemClickedEventArgs e) {
-	    tDestination.Text = (String)e.ClickedItem.Text;
+	    tDestination.Text = e.ClickedItem.Text;
 	  }
 
 	  private void rFormatKGB_CheckedChanged(object sender, EventArgs e) {
