@@ -937,7 +937,7 @@ namespace KGBArchiver2net
 	          }
 	        }
 
-	        // Kontrola zda soubor už není v seznamu va¾en
+	        // Kontrola zda soubor už není v seznamu važen
 	        bool listed = false;
 	        for (Int32 i1 = 0; i1 < lFiles.Items.Count; i1++) {
 	          // Both the full path and the shortened name are compared, so a file already listed
@@ -948,7 +948,7 @@ namespace KGBArchiver2net
 	          }
 	        }
 
-	        // Vlo¾ení názvù do FileListu
+	        // Vložení názvů do FileListu
 	        if (!listed) {
 	          lFiles.Items.Add(fileName);
 	        }
@@ -977,10 +977,10 @@ namespace KGBArchiver2net
       Int32 i;
       String value = "";
 
-	    // Vyèištìní menu
+	    // Vyčištění menu
       mRecent.Items.Clear();
 
-      // Naètení recent souborù
+      // Načtení recent souborů
       string key = "HKEY_CURRENT_USER\\Software\\KGB Archiver 2\\recentArchives";
       try {
         // Values are read by name "0" up to recentItemsCount - 1, and missing values come back
